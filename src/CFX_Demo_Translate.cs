@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class CFX_Demo_Translate : MonoBehaviour {
+
+	public bool gravity = false;
+	private Vector3 dir;
+	public float speed=30;
+	public Vector3 rotation= Vector3.forward;
+	public Vector3 axis= Vector3.forward;
+	
+	private void Start(){
+		dir = new Vector3(Random.Range(0f,360f),Random.Range(0f,360f),Random.Range(0f,360f));
+		// Scaling by rotation zeroes the random angle on every axis whose rotation component is
+		// zero.
+		dir.Scale(rotation);
+		transform.localEulerAngles = dir;
+	}
+
+	private void Update(){
+		transform.Translate(axis * speed * Time.deltaTime,Space.Self);
+	}
+}

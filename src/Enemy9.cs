@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class Enemy9 : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    private void OnCollisionEnter(Collision collision)
+    {
+        if (collision.gameObject.tag == "Destroy_Enemy_2")
+        {
+            // Undo the slow motion that Enemy_2 sets when the player comes near.
+            Time.timeScale = 1f;
+            // Removes the first object found with this tag, which is not necessarily the one
+            // collided with.
+            Destroy(GameObject.FindGameObjectWithTag("Destroy_Enemy_2"));
+            Destroy(this.gameObject);
+        }
+
+        if (collision.gameObject.tag == "Destroy_all_enemy")
+        {
+            Destroy(this.gameObject);
+        }
+    }
+    
+}
