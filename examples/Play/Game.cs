@@ -33,7 +33,11 @@ public class Game
 		game.Run("load " + (args.Length > 0 ? args[0] : "Intro")).ForEach(Console.WriteLine);
 		string command;
 		while (!game.Over && (command = Console.ReadLine()) != null)
+		{
+			if (Console.IsInputRedirected)
+				Console.WriteLine("> " + command);
 			game.Run(command).ForEach(Console.WriteLine);
+		}
 	}
 
 	/// <summary>

@@ -123,7 +123,7 @@ public static class Scenes
 		}
 
 		var jump = Obj("Jump").AddComponent<Controller_Jump>();
-		jump.Delay = 15;
+		jump.Delay = 10;
 		jump.spawnPoint = new[] { Obj("JumpSpawn", x: 0.5f, y: 1).transform };
 		jump.Shuriken = Prefab("Shuriken");
 		Collider(jump.Shuriken, 0.3f);
