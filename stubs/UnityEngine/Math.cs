@@ -46,8 +46,6 @@ namespace UnityEngine
         // Degrees between the normalized vectors, so a zero vector stands at 90° from any other.
         public static float Angle(Vector3 from, Vector3 to) =>
             (float)(Math.Acos(Math.Clamp(Dot(from.normalized, to.normalized), -1f, 1f)) * 180 / Math.PI);
-
-        public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##})";
     }
 
     public struct Quaternion
