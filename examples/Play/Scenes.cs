@@ -58,7 +58,6 @@ public static class Scenes
 		c.shakeSTR = 3;
 		c.shakeDUR = 0.7f;
 		c.shakeDECR = 0.9f;
-		c.HUB = "HUB";
 		c.scoretext = Obj("Score").AddComponent<Text>();
 		foreach (var mark in new[] { "OK_", "FAIL_" })
 			for (int n = 1; n <= 4; n++)
