@@ -203,6 +203,7 @@ public class Controller : MonoBehaviour {
 	public float TimerSpeedUp;
 	public bool SpeedUpOK;
 	public bool AddLife;
+	private float ScoreAddLife;
 	public GameObject FeedbackLife1;
 	public GameObject FeedbackLife2;
 	public GameObject FeedbackLife3;
@@ -251,8 +252,8 @@ public class Controller : MonoBehaviour {
 			SpawnerMob_Tempo_3.SetActive(true);
 		}
 		if(Score == 20){
-			// AddLife is raised on every frame that Score stays at 20, 40 or 60. Each raise adds
-			// one life, and the clamp at 4 below pulls it back to 3.
+			// AddLife is raised on every frame that Score stays at 20, 40 or 60, but only the first
+			// raise at a score adds a life; the clamp at 4 below pulls it back to 3.
 			AddLife = true;
 			FeedbackLife1.SetActive(true);
 		}
@@ -294,7 +295,9 @@ public class Controller : MonoBehaviour {
 		//////////////////////////////////////
 
 		if(AddLife){
-			life++;
+			if(ScoreAddLife != Score)
+				life++;
+			ScoreAddLife = Score;
 			AddLife = false;
 		}
 
@@ -340,7 +343,7 @@ public class Controller : MonoBehaviour {
 
 		///////////////////////////////////////////////
 		//LIFE//////////////////////////
-		if(life==0){
+		if(life<=0){
 			Application.LoadLevel("GameOver");
 			Life_1.SetActive(false);
 			Life_2.SetActive(false);

@@ -24,20 +24,20 @@ public class Enemy : MonoBehaviour
 
 
 	/// <summary>
-	/// Destroys the first object found with the Destroy_Enemy tag, which is not necessarily the one
-	/// that collided. It also closes the swipe window and restores normal speed before removing
-	/// this enemy.
+	/// Destroys the Destroy_Enemy object that collided. Either hit also closes the swipe window and
+	/// restores normal speed before removing this enemy.
 	/// </summary>
 	void OnCollisionEnter(Collision collision){
 		if(collision.gameObject.tag == "Destroy_Enemy"){
 			GOController.GetComponent<Controller>().TouchOK = false;
 			Time.timeScale = 1;
 			speed = 0;
-			Destroy(GameObject.FindGameObjectWithTag("Destroy_Enemy"));
+			Destroy(collision.gameObject);
 			Destroy(gameObject);
 		}
 		if(collision.gameObject.tag == "Destroy_all_enemy"){
 			GOController.GetComponent<Controller>().TouchOK = false;
+			Time.timeScale = 1;
 			Destroy(gameObject);
 		}
 	}

@@ -20,9 +20,7 @@ public class Enemy9 : MonoBehaviour
         {
             // Undo the slow motion that Enemy_2 sets when the player comes near.
             Time.timeScale = 1f;
-            // Removes the first object found with this tag, which is not necessarily the one
-            // collided with.
-            Destroy(GameObject.FindGameObjectWithTag("Destroy_Enemy_2"));
+            Destroy(collision.gameObject);
             Destroy(this.gameObject);
         }
 

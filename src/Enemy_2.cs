@@ -19,13 +19,13 @@ public class Enemy_2 : MonoBehaviour
         {
             Time.timeScale = 1f;
             speed = 0;
-            // Only one tagged object is destroyed, even if several exist.
-            Destroy(GameObject.FindGameObjectWithTag("Destroy_Enemy_2"));
+            Destroy(collision.gameObject);
             Destroy(this.gameObject);
         }
 
         if (collision.gameObject.tag == "Destroy_all_enemy")
         {
+            Time.timeScale = 1f;
             Destroy(this.gameObject);
         }
     }

@@ -20,6 +20,7 @@ public class Enemy_3 : MonoBehaviour
 
         if (collision.gameObject.tag == "Destroy_all_enemy")
         {
+            Time.timeScale = 1f;
             Destroy(this.gameObject);
         }
     }

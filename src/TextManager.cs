@@ -42,10 +42,6 @@ public class TextManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // This runs before the end check below, so on the frame LineText reaches 13 the stored
-        // value is still the one SkipIntro held when the frame began. This class only writes the
-        // key and never reads it back, so the field's value replaces whatever was stored.
-        PlayerPrefs.SetInt("SkipIntro", SkipIntro);
         // Every branch re-applies all the SetActive calls on every frame, not only when LineText
         // changes. The ifs are mutually exclusive, so at most one branch runs per frame.
         if (LineText == 0)
@@ -316,6 +312,7 @@ public class TextManager : MonoBehaviour
         // the hub on the first frame without showing any line.
         if (SkipIntro == 1)
         {
+            PlayerPrefs.SetInt("SkipIntro", SkipIntro);
             // The scene name must match a scene included in the build, or loading fails.
             Application.LoadLevel("HUB");
         }

@@ -41,6 +41,9 @@ public class HubTests
 			game.Run("click TextManager");
 		Assert.Equal("HUB", game.Scene);
 		Assert.NotNull(GameObject.Find("CreditBTN"));
+		Assert.Equal(1, PlayerPrefs.GetInt("SkipIntro"));
+		Play("Intro").Run("click TextManager");
+		Assert.Equal(1, PlayerPrefs.GetInt("SkipIntro"));
 	}
 
 	[Fact]

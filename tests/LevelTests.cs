@@ -28,6 +28,7 @@ public class LevelTests
 			Assert.NotEqual(0f, camera.position.x);
 		}
 		string wrong = Swipes.Values.First(way => way != Swipes[GameObject.FindWithTag("Note_4").name]);
+		var stray = Object.Instantiate(Controller.Destroy_Enemy, new Vector3(0, 50, 0), Quaternion.identity);
 		seen.AddRange(game.Run("swipe " + wrong));
 		Assert.Contains("shown FAIL_4", seen);
 		Assert.Equal(2, Controller.life);
@@ -41,6 +42,7 @@ public class LevelTests
 		Assert.Contains("hidden FAIL_4", seen);
 		Assert.Contains("hidden Pointeurs", seen);
 		Assert.Null(GameObject.FindWithTag("Combo"));
+		Assert.True(stray != null);
 	}
 
 	[Fact]
@@ -55,6 +57,12 @@ public class LevelTests
 		Assert.Contains("hidden AttaqueE1", seen);
 		seen.AddRange(game.Run("wait 2"));
 		Assert.Contains("removed Enemy", seen);
+
+		game = Play("Level1");
+		WaitFor(game, () => Time.timeScale < 1);
+		GameObject.Find("KillZone").transform.position = GameObject.FindWithTag("Enemy").transform.position;
+		Assert.Contains("removed Enemy", game.Run("wait 0.1"));
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]
@@ -63,6 +71,14 @@ public class LevelTests
 		var game = Play("Level1");
 		Controller.life = 1;
 		WaitFor(game, () => game.Over);
+		Assert.Equal("GameOver", game.Scene);
+
+		// A failed swipe takes the last life in the frame the enemy reaches Controller.
+		game = Play("Level1");
+		Controller.life = 1;
+		WaitFor(game, () => GameObject.FindWithTag("Combo") != null);
+		GameObject.FindWithTag("Enemy").transform.position = new Vector3(1.505f, 0, 0);
+		game.Run("swipe " + Swipes.Values.First(way => way != Swipes[GameObject.FindWithTag("Note_1").name]));
 		Assert.Equal("GameOver", game.Scene);
 	}
 
@@ -88,7 +104,7 @@ public class LevelTests
 		var burst = game.Run("wait 0.0167");
 		Assert.Equal(2, Controller.life);
 		burst.AddRange(game.Run("wait 0.05"));
-		Assert.Equal(3, Controller.life);
+		Assert.Equal(2, Controller.life);
 		Assert.Contains("shown FeedbackLife1", burst);
 		Controller.Score = 21;
 		Assert.Contains("hidden FeedbackLife1", game.Run("wait 2"));
