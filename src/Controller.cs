@@ -840,8 +840,8 @@ public class Controller : MonoBehaviour {
 		// The spawn point index is drawn from spawnPoint. The other spawn methods use the same
 		// range to index spawnPointE2 or spawnPointDestroy, so those arrays must be at least as
 		// long as spawnPoint.
-		int SpawnPoint = Random.Range (0, spawnPoint.Length);
-		Instantiate (Combos [Random.Range (0, Combos.Length)], spawnPoint[SpawnPoint].position, spawnPoint [SpawnPoint].rotation);
+		int spawnPointIndex = Random.Range (0, spawnPoint.Length);
+		Instantiate (Combos [Random.Range (0, Combos.Length)], spawnPoint[spawnPointIndex].position, spawnPoint [spawnPointIndex].rotation);
 		// Restarts the note sequence for the new combo, which also re-enables the scoring check
 		// that -1 had blocked.
 		Note_counter = 0;
@@ -849,14 +849,14 @@ public class Controller : MonoBehaviour {
 
 	void SpawnE2_Combos()
 	{
-		int SpawnPoint = Random.Range (0, spawnPoint.Length);
-		Instantiate (CombosE2 [Random.Range (0, CombosE2.Length)], spawnPointE2[SpawnPoint].position, spawnPointE2 [SpawnPoint].rotation);
+		int spawnPointIndex = Random.Range (0, spawnPoint.Length);
+		Instantiate (CombosE2 [Random.Range (0, CombosE2.Length)], spawnPointE2[spawnPointIndex].position, spawnPointE2 [spawnPointIndex].rotation);
 	}
 
 	void SpawnE3_Combos()
 	{
-		int SpawnPoint = Random.Range (0, spawnPoint.Length);
-		Instantiate (CombosE3 [Random.Range (0, CombosE3.Length)], spawnPoint[SpawnPoint].position, spawnPoint [SpawnPoint].rotation);
+		int spawnPointIndex = Random.Range (0, spawnPoint.Length);
+		Instantiate (CombosE3 [Random.Range (0, CombosE3.Length)], spawnPoint[spawnPointIndex].position, spawnPoint [spawnPointIndex].rotation);
 	}
 	//////////////////////////////////
 
@@ -867,18 +867,18 @@ public class Controller : MonoBehaviour {
 	////////////////////////
 	///DESTROY ENEMY/////////////
 	void Spawn_Destroy_Enemy(){
-		int SpawnPoint = Random.Range (0, spawnPoint.Length);
-		Instantiate (Destroy_Enemy, spawnPointDestroy[SpawnPoint].position, spawnPointDestroy [SpawnPoint].rotation);
+		int spawnPointIndex = Random.Range (0, spawnPoint.Length);
+		Instantiate (Destroy_Enemy, spawnPointDestroy[spawnPointIndex].position, spawnPointDestroy [spawnPointIndex].rotation);
 	}
 	void Spawn_Destroy_Enemy_2()
 	{
-		int SpawnPoint = Random.Range (0, spawnPoint.Length);
-		Instantiate (Destroy_Enemy_2, spawnPointDestroy[SpawnPoint].position, spawnPointDestroy [SpawnPoint].rotation);
+		int spawnPointIndex = Random.Range (0, spawnPoint.Length);
+		Instantiate (Destroy_Enemy_2, spawnPointDestroy[spawnPointIndex].position, spawnPointDestroy [spawnPointIndex].rotation);
 	}
 	void Spawn_Destroy_Enemy_3()
 	{
-		int SpawnPoint = Random.Range (0, spawnPoint.Length);
-		Instantiate (Destroy_Enemy_3, spawnPointDestroy[SpawnPoint].position, spawnPointDestroy [SpawnPoint].rotation);
+		int spawnPointIndex = Random.Range (0, spawnPoint.Length);
+		Instantiate (Destroy_Enemy_3, spawnPointDestroy[spawnPointIndex].position, spawnPointDestroy [spawnPointIndex].rotation);
 	}
 	/////////////////////////
 }

@@ -39,7 +39,7 @@ public class Controller_Jump : MonoBehaviour {
 	}
 	void Spawn(){
 		
-		int SpawnPoint = Random.Range (0, spawnPoint.Length);
-		Instantiate (Shuriken, spawnPoint[SpawnPoint].position, spawnPoint [SpawnPoint].rotation);
+		int spawnPointIndex = Random.Range (0, spawnPoint.Length);
+		Instantiate (Shuriken, spawnPoint[spawnPointIndex].position, spawnPoint [spawnPointIndex].rotation);
 	}
 }
