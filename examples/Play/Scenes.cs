@@ -175,13 +175,13 @@ public static class Scenes
 		{
 			var target = Obj("Target", root.transform, 0, 1.5f);
 			Collider(target, 0.5f);
-			var game = target.AddComponent<ComboE5>();
-			game.Cursor = Obj("Cursor", root.transform, -1.5f);
-			game.Cursor.AddComponent<Animator>();
-			game.Cursor.AddComponent<CursorClip>();
-			game.Collider_Cursor = Obj("Collider_Cursor", game.Cursor.transform, active: false);
-			Collider(game.Collider_Cursor, 0.5f);
-			var judge = game.Collider_Cursor.AddComponent<ComboE5_Cursor>();
+			var timing = target.AddComponent<ComboE5>();
+			timing.Cursor = Obj("Cursor", root.transform, -1.5f);
+			timing.Cursor.AddComponent<Animator>();
+			timing.Cursor.AddComponent<CursorClip>();
+			timing.Collider_Cursor = Obj("Collider_Cursor", timing.Cursor.transform, active: false);
+			Collider(timing.Collider_Cursor, 0.5f);
+			var judge = timing.Collider_Cursor.AddComponent<ComboE5_Cursor>();
 			Collider(Obj("Zone_OK", root.transform, 1.5f, tag: "ComboE5_ZONE_OK"), 0.5f);
 			Collider(Obj("Zone_NOPE", root.transform, -1.5f, tag: "ComboE5_ZONE_NOPE"), 0.5f);
 			judge.Feedback_OK = Obj("Feedback_OK", root.transform, active: false);
